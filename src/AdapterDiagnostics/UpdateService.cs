@@ -1,0 +1,156 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Cache;
+using System.Reflection;
+using System.Text;
+using System.Web.Script.Serialization;
+using App.Strings;
+
+namespace AdapterDiagnostics
+{
+    public static class UpdateService
+    {
+        public const string AppName = "netshift";
+        public const string ProductUrl = "https://tools.example/netshift";
+        public const string DownloadUrl = "https://tools.example/downloads/NetShift.exe";
+        public const string UpdateManifestUrl = "https://tools.example/updates.json";
+        private const int TimeoutMs = 8000;
+
+        public static string CurrentVersionText
+        {
+            get
+            {
+                try
+                {
+                    Version v = Assembly.GetExecutingAssembly().GetName().Version;
+                    // Only Major, Minor and Build are shown. The revision number is dropped.
+                    return v != null ? string.Format(StringTable.nf(), v.Major, v.Minor, v.Build) : StringTable.nF();
+                }
+                catch
+                {
+                    return StringTable.nF();
+                }
+            }
+        }
+
+        public static UpdateInfo CheckForUpdate()
+        {
+            // Defaults are set before the request so that every fallback return still carries
+            // usable links and the current version.
+            UpdateInfo me = new UpdateInfo();
+            me.CurrentVersion = CurrentVersionText;
+            me.DownloadLink = StringTable.nG();
+            me.InfoUrl = StringTable.ng();
+            try
+            {
+                // Appending the tick count makes each URL unique. Together with NoCacheNoStore,
+                // this keeps any cache from returning an old manifest.
+                HttpWebRequest ws = (HttpWebRequest)WebRequest.Create(StringTable.nH() + DateTime.UtcNow.Ticks.ToString());
+                ws.Timeout = TimeoutMs;
+                ws.ReadWriteTimeout = TimeoutMs;
+                ws.UserAgent = StringTable.nh() + me.CurrentVersion;
+                ws.CachePolicy = new RequestCachePolicy(RequestCacheLevel.NoCacheNoStore);
+                string s;
+                using (HttpWebResponse wr = (HttpWebResponse)ws.GetResponse())
+                using (StreamReader sr = new StreamReader(wr.GetResponseStream(), Encoding.UTF8))
+                {
+                    s = sr.ReadToEnd();
+                }
+
+                // The manifest is read as nested objects. A missing or wrongly typed level at any
+                // step returns the fallback.
+                var dict = new JavaScriptSerializer().Deserialize<Dictionary<string, object>>(s);
+                object tNet;
+                if (dict == null || !dict.TryGetValue(StringTable.nI(), out tNet))
+                    return MarkFallback(me);
+
+                Dictionary<string, object> nd = tNet as Dictionary<string, object>;
+                if (nd == null)
+                    return MarkFallback(me);
+
+                object nr;
+                if (!nd.TryGetValue(StringTable.Mj(), out nr))
+                    return MarkFallback(me);
+
+                Dictionary<string, object> product = nr as Dictionary<string, object>;
+                if (product == null)
+                    return MarkFallback(me);
+
+                me.LatestVersion = ReadString(product, StringTable.ni());
+                string download = ReadString(product, StringTable.nJ());
+                string page = ReadString(product, StringTable.nj());
+                // Server links replace the defaults only when they are not blank.
+                if (!string.IsNullOrWhiteSpace(download)) me.DownloadLink = download;
+                if (!string.IsNullOrWhiteSpace(page)) me.InfoUrl = page;
+
+                if (string.IsNullOrWhiteSpace(me.LatestVersion))
+                    return MarkFallback(me);
+
+                // This is the only path that sets IsFromServer. Every other exit goes through
+                // MarkFallback.
+                me.IsFromServer = true;
+                me.IsUpdateAvailable = IsNewer(me.LatestVersion, me.CurrentVersion);
+                return me;
+            }
+            catch (Exception ex)
+            {
+                Logger.WriteError(StringTable.nK(), ex);
+                return MarkFallback(me);
+            }
+        }
+
+        /// <summary>
+        /// If either version cannot be parsed, no update is reported.
+        /// </summary>
+        private static bool IsNewer(string latestRaw, string currentRaw)
+        {
+            Version lVer;
+            if (!Version.TryParse(NormalizeVersion(latestRaw), out lVer)) return false;
+            Version cVer;
+            if (!Version.TryParse(NormalizeVersion(currentRaw), out cVer)) return false;
+            return lVer > cVer;
+        }
+
+        /// <summary>
+        /// Version.TryParse needs at least two components, so one- and two-part strings are padded
+        /// first. Three or more parts are passed on trimmed.
+        /// </summary>
+        private static string NormalizeVersion(string raw)
+        {
+            if (string.IsNullOrWhiteSpace(raw)) return StringTable.nF();
+            string[] segments = raw.Trim().Split(new[] { '.' });
+            if (segments.Length == 1)
+                return segments[0] + StringTable.nk();
+            if (segments.Length == 2)
+                return segments[0] + StringTable.nL() + segments[1] + StringTable.nl();
+            return raw.Trim();
+        }
+
+        private static string ReadString(Dictionary<string, object> d, string k)
+        {
+            object v;
+            if (!d.TryGetValue(k, out v) || v == null) return null;
+            return Convert.ToString(v);
+        }
+
+        private static UpdateInfo MarkFallback(UpdateInfo info)
+        {
+            info.IsFromServer = false;
+            info.IsFallback = true;
+            return info;
+        }
+
+        public sealed class UpdateInfo
+        {
+            public bool IsFromServer { get; set; }
+            public bool IsFallback { get; set; }
+            public bool IsUpdateAvailable { get; set; }
+            public string CurrentVersion { get; set; }
+            public string LatestVersion { get; set; }
+            public string DownloadLink { get; set; }
+            public string InfoUrl { get; set; }
+        }
+    }
+}
