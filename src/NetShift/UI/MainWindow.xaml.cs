@@ -41,14 +41,14 @@ namespace NetShift.UI
             var state = LicenseManager.GetLicenseStatus(App.Settings);
             string text;
             string brushKey;
-            switch (state.Status())
+            switch (state.Status)
             {
                 case LicenseManager.LicenseState.Licensed:
                     text = Localizer.Translate("Lic_PillActive");
                     brushKey = "OkBrush";
                     break;
                 case LicenseManager.LicenseState.TrialActive:
-                    text = Localizer.TranslateFormat("Lic_PillTrial", new object[] { state.DaysLeft() });
+                    text = Localizer.TranslateFormat("Lic_PillTrial", new object[] { state.DaysLeft });
                     brushKey = "SubBrush";
                     break;
                 case LicenseManager.LicenseState.LicenseExpired:
@@ -86,7 +86,7 @@ namespace NetShift.UI
             var state = LicenseManager.GetLicenseStatus(App.Settings);
             if (LicenseManager.IsLicensed(App.Settings)) return true;
 
-            if (MessageBox.Show(state.Message() + "\n\n" + Localizer.Translate("Lic_ActivatePrompt"),
+            if (MessageBox.Show(state.Message + "\n\n" + Localizer.Translate("Lic_ActivatePrompt"),
                     Localizer.Translate("Lic_TrialEndedTitle"), MessageBoxButton.YesNo, MessageBoxImage.Information) == MessageBoxResult.Yes)
             {
                 OpenActivate();
@@ -255,7 +255,7 @@ namespace NetShift.UI
 
             if (!result.Ok)
             {
-                if (string.Equals(result.Kind, "canceled", StringComparison.OrdinalIgnoreCase))
+                if (string.Equals(result.Kind, "cancelled", StringComparison.OrdinalIgnoreCase))
                     SetStatus(Localizer.Translate("Main_StatusCanceled"));
                 else
                 {
@@ -517,7 +517,7 @@ namespace NetShift.UI
             var kind = (response.Kind ?? string.Empty).ToLowerInvariant();
             switch (kind)
             {
-                case "nohelper": return Localizer.Translate("Err_HelperMissing");
+                case "worker-missing": return Localizer.Translate("Err_HelperMissing");
                 case "missing": return Localizer.Translate("Err_AdapterGone");
                 case "timeout": return Localizer.Translate("Err_Timeout");
                 case "notapplied": return Localizer.Translate("Err_NotApplied");

@@ -33,7 +33,7 @@ namespace NetShift.UI
 
             // The version text and license state are filled in after _loading is cleared, because
             // they don't raise change handlers.
-            AboutVersionText.Text = Localizer.TranslateFormat("About_Version", new object[] { UpdateService.CurrentVersionText() });
+            AboutVersionText.Text = Localizer.TranslateFormat("About_Version", new object[] { UpdateService.CurrentVersionText });
             RefreshLicense();
         }
 
