@@ -2,7 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
+using System.Net.NetworkInformation;
+using System.Security.Cryptography;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Web.Script.Serialization;
 using NetShift.Core;
 
@@ -290,6 +293,199 @@ namespace AdapterDiagnostics
                 r.MaxDevices = t;
             }
             return r;
+        }
+    }
+
+    // Licence state from the server's answers kept in AppSettings; only a server answer grants use.
+    public static class LicenseManager
+    {
+        public enum LicenseState
+        {
+            Licensed,
+            TrialActive,
+            LicenseExpired,
+            TrialExpired
+        }
+
+        public sealed class LicenseStatus
+        {
+            public LicenseState Status { get; set; }
+            public string Message { get; set; }
+            public int DaysLeft { get; set; }
+        }
+
+        public static LicenseStatus GetLicenseStatus(AppSettings s)
+        {
+            LicenseState st;
+            if (!Enum.TryParse(s.LicenseState, out st) || !Enum.IsDefined(typeof(LicenseState), st))
+            {
+                st = LicenseState.TrialExpired;
+            }
+            string msg;
+            switch (st)
+            {
+                case LicenseState.Licensed:
+                    msg = Localizer.TranslateFormat("Lic_MsgLicensed", s.LicenseDaysLeft);
+                    break;
+                case LicenseState.TrialActive:
+                    msg = Localizer.TranslateFormat("Lic_MsgTrial", s.LicenseDaysLeft);
+                    break;
+                case LicenseState.LicenseExpired:
+                    msg = Localizer.Translate("Lic_MsgExpired");
+                    break;
+                default:
+                    msg = Localizer.Translate("Lic_MsgTrialEnded");
+                    break;
+            }
+            return new LicenseStatus { Status = st, Message = msg, DaysLeft = s.LicenseDaysLeft };
+        }
+
+        public static bool IsLicensed(AppSettings s)
+        {
+            LicenseState st = GetLicenseStatus(s).Status;
+            return st == LicenseState.Licensed || st == LicenseState.TrialActive;
+        }
+
+        // Verifies the stored key, or asks for the trial without one, when the last check is older than hours.
+        public static void RefreshLicenseIfDue(AppSettings s, int hours)
+        {
+            // A stamp in the future counts as due, so a moved clock can't postpone the check.
+            TimeSpan age = DateTime.UtcNow - (s.LastLicenseCheckUtc ?? DateTime.MinValue);
+            if (age >= TimeSpan.Zero && age < TimeSpan.FromHours(hours))
+            {
+                return;
+            }
+            bool trial = string.IsNullOrWhiteSpace(s.LicenseKey);
+            LicenseResult r = trial
+                ? LicenseClient.StartTrial(s, null, GetMachineFingerprint(), null)
+                : LicenseClient.Verify(s, s.LicenseKey, GetMachineFingerprint());
+            if (r.IsTransportError)
+            {
+                return;
+            }
+            Store(s, r, trial);
+            SettingsStore.SaveSettings(s);
+        }
+
+        // SHA-256 of the machine name and the lowest non-loopback MAC, as four hex groups.
+        public static string GetMachineFingerprint()
+        {
+            List<string> macs = new List<string>();
+            try
+            {
+                foreach (NetworkInterface n in NetworkInterface.GetAllNetworkInterfaces())
+                {
+                    string m = n.NetworkInterfaceType == NetworkInterfaceType.Loopback ? "" : n.GetPhysicalAddress().ToString();
+                    if (m.Length > 0 && m.Trim('0').Length > 0)
+                    {
+                        macs.Add(m);
+                    }
+                }
+            }
+            catch
+            {
+            }
+            macs.Sort(StringComparer.Ordinal);
+            byte[] h;
+            using (SHA256 sha = SHA256.Create())
+            {
+                h = sha.ComputeHash(Encoding.UTF8.GetBytes(Environment.MachineName.ToUpperInvariant() + "|" + (macs.Count > 0 ? macs[0] : "")));
+            }
+            string hex = BitConverter.ToString(h, 0, 8).Replace("-", "");
+            return hex.Substring(0, 4) + "-" + hex.Substring(4, 4) + "-" + hex.Substring(8, 4) + "-" + hex.Substring(12, 4);
+        }
+
+        public static bool ActivateLicense(AppSettings s, string key, string email, out string message)
+        {
+            if (string.IsNullOrWhiteSpace(key))
+            {
+                message = Localizer.Translate("Lic_MsgKeyRequired");
+                return false;
+            }
+            LicenseResult r = LicenseClient.Activate(s, key.Trim(), GetMachineFingerprint(), email);
+            bool ok = Accepted(r);
+            message = Text(r, ok ? "Lic_MsgActivated" : "Lic_MsgRefused");
+            if (ok)
+            {
+                s.LicenseKey = key.Trim();
+                s.LicenseEmail = email;
+                Store(s, r, false);
+            }
+            return ok;
+        }
+
+        public static bool CheckEmailAvailable(AppSettings s, string email, out string message)
+        {
+            if (email == null || !Regex.IsMatch(email.Trim(), @"^[^@\s]+@[^@\s]+\.[^@\s]+$"))
+            {
+                message = Localizer.Translate("Lic_MsgEmailInvalid");
+                return false;
+            }
+            LicenseResult r = LicenseClient.StartTrial(s, null, GetMachineFingerprint(), email);
+            bool ok = Accepted(r);
+            message = Text(r, ok ? "Lic_MsgEmailSent" : "Lic_MsgRefused");
+            return ok;
+        }
+
+        public static bool ValidateStoredLicense(AppSettings s, out string message)
+        {
+            if (string.IsNullOrWhiteSpace(s.LicenseKey))
+            {
+                message = Localizer.Translate("Lic_MsgNoKey");
+                return false;
+            }
+            LicenseResult r = LicenseClient.Verify(s, s.LicenseKey, GetMachineFingerprint());
+            bool ok = Accepted(r);
+            message = Text(r, ok ? "Lic_MsgVerified" : "Lic_MsgRefused");
+            if (!r.IsTransportError)
+            {
+                Store(s, r, false);
+                SettingsStore.SaveSettings(s);
+            }
+            return ok;
+        }
+
+        public static bool DeactivateLicense(AppSettings s, out string message)
+        {
+            LicenseResult r = LicenseClient.Revoke(s, s.LicenseToken ?? GetMachineFingerprint());
+            bool ok = Accepted(r);
+            message = Text(r, ok ? "Lic_MsgReleased" : "Lic_MsgRefused");
+            if (ok)
+            {
+                s.LicenseKey = null;
+                s.LicenseToken = null;
+                s.LicenseState = null;
+                s.LicenseDaysLeft = 0;
+                SettingsStore.SaveSettings(s);
+            }
+            return ok;
+        }
+
+        private static bool Accepted(LicenseResult r)
+        {
+            return r.Success && r.Licensed && !r.Expired;
+        }
+
+        private static void Store(AppSettings s, LicenseResult r, bool trial)
+        {
+            LicenseState st = Accepted(r)
+                ? (trial ? LicenseState.TrialActive : LicenseState.Licensed)
+                : (trial ? LicenseState.TrialExpired : LicenseState.LicenseExpired);
+            s.LicenseState = st.ToString();
+            s.LicenseDaysLeft = r.RemainingDays;
+            s.LicenseToken = r.Token ?? s.LicenseToken;
+            s.LastLicenseCheckUtc = DateTime.UtcNow;
+        }
+
+        // The server's text; else the key's sentence, or the unreachable one on a transport error.
+        private static string Text(LicenseResult r, string key)
+        {
+            if (r.IsTransportError)
+            {
+                return Localizer.Translate("Lic_MsgUnreachable");
+            }
+            string t = r.RawResponse;
+            return string.IsNullOrWhiteSpace(t) || t.TrimStart().StartsWith("{") ? Localizer.Translate(key) : t;
         }
     }
 }

@@ -1,3 +1,5 @@
+using System;
+
 namespace NetShift.Core
 {
     // Настройки приложения (settings.json, JavaScriptSerializer).
@@ -11,6 +13,11 @@ namespace NetShift.Core
         public string LicenseKey { get; set; }
         public string LicenseEmail { get; set; }
         public string LicenseServerUrl { get; set; }
+        // Last answer of the licence server (LicenseManager.LicenseState name; null: none yet).
+        public string LicenseState { get; set; }
+        public int LicenseDaysLeft { get; set; }
+        public string LicenseToken { get; set; }
+        public DateTime? LastLicenseCheckUtc { get; set; }
 
         /// <summary>
         /// Language starts as the automatic marker; rollback protection is on with a 15-second
