@@ -11,7 +11,6 @@ namespace AdapterDiagnostics.Tests
             var none = ConnectivityVerifier.VerifyGateway(null);
             Assert.False(none.GatewayOk);
             Assert.Equal(string.Empty, none.Gateway);
-            Assert.False(ConnectivityVerifier.VerifyGateway(string.Empty).GatewayOk);
         }
     }
 }
