@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
 using System.Web.Script.Serialization;
@@ -45,10 +44,7 @@ namespace AdapterDiagnostics.Tests
         [Fact]
         public void ManifestFromServerThenFallbackWhenNothingListens()
         {
-            var tcp = new TcpListener(IPAddress.Loopback, 0);
-            tcp.Start();
-            Loopback.Port = ((IPEndPoint)tcp.LocalEndpoint).Port;
-            tcp.Stop();
+            Loopback.Port = LicenseServerFixture.FreePort();
             var l = new HttpListener();
             l.Prefixes.Add($"http://127.0.0.1:{Loopback.Port}/");
             l.Start();
