@@ -182,7 +182,8 @@ namespace AdapterDiagnostics
             try
             {
                 ms = new ManagementObjectSearcher(StringTable.mv());
-                foreach (ManagementObject o in ms.Get())
+                using (ManagementObjectCollection rows = ms.Get())
+                foreach (ManagementObject o in rows)
                 {
                     string id = Text(o[StringTable.mW()]);
                     // If two configuration rows share an id, the later one wins.

@@ -17,7 +17,8 @@ namespace AdapterDiagnostics
                 return false;
             }
             IPAddress addr;
-            if (!IPAddress.TryParse(s.Trim(), out addr))
+            // Fewer than four dotted parts ("10.1", "5") would parse as another address.
+            if (s.Trim().Split('.').Length != 4 || !IPAddress.TryParse(s.Trim(), out addr))
             {
                 return false;
             }
@@ -104,7 +105,7 @@ namespace AdapterDiagnostics
         {
             value = 0u;
             IPAddress addr;
-            if (string.IsNullOrWhiteSpace(ipText) || !IPAddress.TryParse(ipText.Trim(), out addr))
+            if (string.IsNullOrWhiteSpace(ipText) || ipText.Trim().Split('.').Length != 4 || !IPAddress.TryParse(ipText.Trim(), out addr))
             {
                 return false;
             }

@@ -71,7 +71,7 @@ namespace AdapterDiagnostics
             }
             lock (sync)
             {
-                // Unlike SaveProfiles, write errors here propagate to the caller.
+                // As in SaveProfiles, write errors propagate to the caller.
                 WriteAtomic(GetSettingsPath(), serializer.Serialize(settings));
             }
         }
@@ -162,8 +162,9 @@ namespace AdapterDiagnostics
                 }
                 catch (Exception ex)
                 {
-                    // Save errors are logged and swallowed, so callers cannot tell a save failed.
+                    // Save errors are logged and passed on, so callers can tell a save failed.
                     Logger.WriteError("SaveProfiles", ex);
+                    throw;
                 }
             }
         }
@@ -206,15 +207,15 @@ namespace AdapterDiagnostics
                 {
                     p.Name = string.Empty;
                 }
+                p.Dns1 = p.Dns1 ?? string.Empty;
+                p.Dns2 = p.Dns2 ?? string.Empty;
+                p.AdapterId = p.AdapterId ?? string.Empty;
                 // An Id match wins over a name match; Name and AdapterId compare ignoring case,
                 // null AdapterId as empty.
-                int idx = existing.Profiles.FindIndex(
+                int idx = existing.Profiles.FindIndex(x => string.Equals(x.Id, p.Id, StringComparison.OrdinalIgnoreCase));
+                if (idx < 0) idx = existing.Profiles.FindIndex(
                     delegate(IpProfile x)
                     {
-                        if (string.Equals(x.Id, p.Id, StringComparison.OrdinalIgnoreCase))
-                        {
-                            return true;
-                        }
                         return string.Equals(x.Name, p.Name, StringComparison.OrdinalIgnoreCase)
                             && string.Equals((x.AdapterId ?? string.Empty), (p.AdapterId ?? string.Empty),
                                              StringComparison.OrdinalIgnoreCase);
