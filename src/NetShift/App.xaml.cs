@@ -101,10 +101,10 @@ namespace NetShift
                 }
 
                 // --demo-shot <file.png>: render the main window with demo data (for the README).
-                string cli = ArgValue(e.Args, "--demo-shot");
+                string demoShotPath = ArgValue(e.Args, "--demo-shot");
                 // ArgValue only matches "--demo-shot=path"; a bare flag returns null and falls
                 // through to a normal start.
-                if (!string.IsNullOrEmpty(cli))
+                if (!string.IsNullOrEmpty(demoShotPath))
                 {
                     DemoMode = true;
                     SeedDemoProfiles();
@@ -117,13 +117,13 @@ namespace NetShift
                     window.Top = 0;
                     window.Show();
                     // The delay gives layout and data binding time to finish before the capture.
-                    CaptureLater(window, cli, 1.0, 1600);
+                    CaptureLater(window, demoShotPath, 1.0, 1600);
                     return;
                 }
 
-                // --profile-shot <file.png>: chp ca s sa H s.
-                string clipr = ArgValue(e.Args, "--profile-shot");
-                if (!string.IsNullOrEmpty(clipr))
+                // --profile-shot <file.png>: capture the profile edit window.
+                string profileShotPath = ArgValue(e.Args, "--profile-shot");
+                if (!string.IsNullOrEmpty(profileShotPath))
                 {
                     DemoMode = true;
                     IpProfile demo = new IpProfile
@@ -145,52 +145,52 @@ namespace NetShift
                     window.Show();
                     // Scale 1.7 renders at 163.2 DPI, so a 400-pixel-wide window becomes a
                     // 680-pixel-wide image.
-                    CaptureLater(window, clipr, 1.7, 1600);
+                    CaptureLater(window, profileShotPath, 1.7, 1600);
                     return;
                 }
 
-                // --rollback-shot <file.png>: chp ca s Ly li cu.
-                string clir = ArgValue(e.Args, "--rollback-shot");
-                if (!string.IsNullOrEmpty(clir))
+                // --rollback-shot <file.png>: capture the rollback countdown window.
+                string rollbackShotPath = ArgValue(e.Args, "--rollback-shot");
+                if (!string.IsNullOrEmpty(rollbackShotPath))
                 {
                     RollbackWindow window = new RollbackWindow("Mng vn phng", 10);
                     window.WindowStartupLocation = WindowStartupLocation.Manual;
                     window.Left = -6000;
                     window.Top = 0;
                     window.Show();
-                    CaptureLater(window, clir, 2.0, 900);
+                    CaptureLater(window, rollbackShotPath, 2.0, 900);
                     return;
                 }
 
-                // --settings-shot <file.png>: chp ca s ty chn.
-                string clis = ArgValue(e.Args, "--settings-shot");
-                if (!string.IsNullOrEmpty(clis))
+                // --settings-shot <file.png>: capture the settings window.
+                string settingsShotPath = ArgValue(e.Args, "--settings-shot");
+                if (!string.IsNullOrEmpty(settingsShotPath))
                 {
                     SettingsWindow window = new SettingsWindow();
                     window.WindowStartupLocation = WindowStartupLocation.Manual;
                     window.Left = -6000;
                     window.Top = 0;
                     window.Show();
-                    CaptureLater(window, clis, 1.0, 1400);
+                    CaptureLater(window, settingsShotPath, 1.0, 1400);
                     return;
                 }
 
-                // --license-shot <file.png>: chp ca s kch hot.
-                string clil = ArgValue(e.Args, "--license-shot");
-                if (!string.IsNullOrEmpty(clil))
+                // --license-shot <file.png>: capture the activation window.
+                string licenseShotPath = ArgValue(e.Args, "--license-shot");
+                if (!string.IsNullOrEmpty(licenseShotPath))
                 {
                     ActivateWindow window = new ActivateWindow();
                     window.WindowStartupLocation = WindowStartupLocation.Manual;
                     window.Left = -6000;
                     window.Top = 0;
                     window.Show();
-                    CaptureLater(window, clil, 1.0, 1400);
+                    CaptureLater(window, licenseShotPath, 1.0, 1400);
                     return;
                 }
 
                 // --verify-shot <file.png>: capture the main window with the verify view open.
-                string cliv = ArgValue(e.Args, "--verify-shot");
-                if (!string.IsNullOrEmpty(cliv))
+                string verifyShotPath = ArgValue(e.Args, "--verify-shot");
+                if (!string.IsNullOrEmpty(verifyShotPath))
                 {
                     DemoMode = true;
                     SeedDemoProfiles();
@@ -201,7 +201,7 @@ namespace NetShift
                     window.Left = -6000;
                     window.Top = 0;
                     window.Show();
-                    // Hin Bng iu khin trc, ri t ng m dng Xc nhn m dng.
+                    // Show the main window first, then open the verify view automatically.
                     DispatcherTimer verifyTimer = new DispatcherTimer();
                     verifyTimer.Interval = TimeSpan.FromMilliseconds(1200);
                     // Two-stage timing: the verify view opens after 1200 ms, then the capture
@@ -210,7 +210,7 @@ namespace NetShift
                     {
                         verifyTimer.Stop();
                         window.ShowVerifyForShot(after);
-                        CaptureLater(window, cliv, 1.0, 1600);
+                        CaptureLater(window, verifyShotPath, 1.0, 1600);
                     };
                     verifyTimer.Start();
                     return;
@@ -241,7 +241,7 @@ namespace NetShift
             }
         }
 
-        /// <summary>Dng giao din moi sau khi i ng ngn ng.</summary>
+        /// <summary>Rebuilds the UI after the language changes.</summary>
         public static void RebuildUi()
         {
             ApplyUiCulture();
