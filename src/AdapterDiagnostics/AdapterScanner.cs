@@ -40,14 +40,14 @@ namespace AdapterDiagnostics
                     if (string.IsNullOrEmpty(guid)) continue;
 
                     string desc = Text(m[StringTable.mT()]);
-                    string friendly= Text(m[StringTable.mt()]);
-                    ManagementObject mob;
-                    // A missing entry leaves mob or nic null. The later code treats null as "no
+                    string friendly = Text(m[StringTable.mt()]);
+                    ManagementObject config;
+                    // A missing entry leaves config or nic null. The later code treats null as "no
                     // data" for that source.
-                    cfg.TryGetValue(guid, out mob);
+                    cfg.TryGetValue(guid, out config);
                     System.Net.NetworkInformation.NetworkInterface nic;
                     ni.TryGetValue(guid, out nic);
-                    bool w = (nic != null && nic.NetworkInterfaceType == System.Net.NetworkInformation.NetworkInterfaceType.Wireless80211);
+                    bool wireless = (nic != null && nic.NetworkInterfaceType == System.Net.NetworkInformation.NetworkInterfaceType.Wireless80211);
 
                     // Skip raw tunnel/loopback nics entirely.
                     if (nic != null && (nic.NetworkInterfaceType == System.Net.NetworkInformation.NetworkInterfaceType.Loopback ||
@@ -59,7 +59,7 @@ namespace AdapterDiagnostics
 
                     // An adapter with no friendly name, no configuration row and no live interface
                     // has nothing worth showing, so it is skipped.
-                    if (string.IsNullOrEmpty(friendly) && mob == null && nic == null)
+                    if (string.IsNullOrEmpty(friendly) && config == null && nic == null)
                         continue;
 
                     AdapterInfo info = new AdapterInfo
@@ -69,11 +69,11 @@ namespace AdapterDiagnostics
                         Description = desc,
                         Mac = Text(m[StringTable.mU()]),
                         IsVirtual = virt,
-                        IsWireless = w,
+                        IsWireless = wireless,
                         IsUp = (nic != null && nic.OperationalStatus == System.Net.NetworkInformation.OperationalStatus.Up)
                     };
                     // This must run before the finally block disposes the configuration objects.
-                    if (mob != null) ReadRuntimeSettings(info, mob);
+                    if (config != null) ReadRuntimeSettings(info, config);
                     ComputeDisplay(info);
                     final.Add(info);
                 }
@@ -122,19 +122,19 @@ namespace AdapterDiagnostics
         /// <summary>
         /// Only the first two DNS servers are carried over. Any further entries are dropped.
         /// </summary>
-        public static IpProfile ToIpProfile(AdapterInfo n)
+        public static IpProfile ToIpProfile(AdapterInfo adapter)
         {
             return new IpProfile
             {
-                Name = n.Name,
-                AdapterId = n.Id,
-                AdapterName = n.Name,
-                Dhcp = n.Dhcp,
-                Address = n.Ipv4,
-                Mask = n.Mask,
-                Gateway = n.Gateway,
-                Dns1 = n.Dns != null && n.Dns.Count > 0 ? n.Dns[0] : string.Empty,
-                Dns2 = n.Dns != null && n.Dns.Count > 1 ? n.Dns[1] : string.Empty
+                Name = adapter.Name,
+                AdapterId = adapter.Id,
+                AdapterName = adapter.Name,
+                Dhcp = adapter.Dhcp,
+                Address = adapter.Ipv4,
+                Mask = adapter.Mask,
+                Gateway = adapter.Gateway,
+                Dns1 = adapter.Dns != null && adapter.Dns.Count > 0 ? adapter.Dns[0] : string.Empty,
+                Dns2 = adapter.Dns != null && adapter.Dns.Count > 1 ? adapter.Dns[1] : string.Empty
             };
         }
 
@@ -162,8 +162,7 @@ namespace AdapterDiagnostics
                 new Dictionary<string, System.Net.NetworkInformation.NetworkInterface>(System.StringComparer.OrdinalIgnoreCase);
             try
             {
-                var b = System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces();
-                foreach (System.Net.NetworkInformation.NetworkInterface n in b)
+                foreach (System.Net.NetworkInformation.NetworkInterface n in System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces())
                 {
                     // If two interfaces report the same Id, the later one wins.
                     dict[n.Id] = n;
@@ -177,17 +176,17 @@ namespace AdapterDiagnostics
         }
         private static Dictionary<string, ManagementObject> GetAdapterConfigs()
         {
-            Dictionary<string, ManagementObject> m = new Dictionary<string, ManagementObject>(System.StringComparer.OrdinalIgnoreCase);
-            ManagementObjectSearcher ms = null;
+            Dictionary<string, ManagementObject> configs = new Dictionary<string, ManagementObject>(System.StringComparer.OrdinalIgnoreCase);
+            ManagementObjectSearcher searcher = null;
             try
             {
-                ms = new ManagementObjectSearcher(StringTable.mv());
-                using (ManagementObjectCollection rows = ms.Get())
+                searcher = new ManagementObjectSearcher(StringTable.mv());
+                using (ManagementObjectCollection rows = searcher.Get())
                 foreach (ManagementObject o in rows)
                 {
                     string id = Text(o[StringTable.mW()]);
                     // If two configuration rows share an id, the later one wins.
-                    if (!string.IsNullOrEmpty(id)) m[id] = o;
+                    if (!string.IsNullOrEmpty(id)) configs[id] = o;
                 }
             }
             catch (System.Exception ex)
@@ -196,28 +195,28 @@ namespace AdapterDiagnostics
             }
             finally
             {
-                if (ms != null)
+                if (searcher != null)
                 {
-                    ms.Dispose();
+                    searcher.Dispose();
                 }
             }
-            return m;
+            return configs;
         }
-        private static void ReadRuntimeSettings(AdapterInfo a, ManagementObject cn)
+        private static void ReadRuntimeSettings(AdapterInfo a, ManagementObject config)
         {
             // A missing or unconvertible value reads as false, that is, as a static setup.
-            a.Dhcp = Flag(cn[StringTable.mX()]);
-            var ip = cn[StringTable.mx()] as string[];
-            var msk = cn[StringTable.mY()] as string[];
-            if (ip != null)
-                for (int i = 0; i < ip.Length; i++)
-                    if (Ipv4Utils.IsValidIpv4(ip[i])) { a.Ipv4 = ip[i]; if (msk != null && i < msk.Length) a.Mask = msk[i]; break; }
-            var gw = cn[StringTable.my()] as string[];
+            a.Dhcp = Flag(config[StringTable.mX()]);
+            var ips = config[StringTable.mx()] as string[];
+            var masks = config[StringTable.mY()] as string[];
+            if (ips != null)
+                for (int i = 0; i < ips.Length; i++)
+                    if (Ipv4Utils.IsValidIpv4(ips[i])) { a.Ipv4 = ips[i]; if (masks != null && i < masks.Length) a.Mask = masks[i]; break; }
+            var gw = config[StringTable.my()] as string[];
             if (gw != null)
                 foreach (string g in gw) if (Ipv4Utils.IsValidIpv4(g)) { a.Gateway = g; break; }
-            var ds = cn[StringTable.mZ()] as string[];
-            if (ds != null)
-                foreach (string x in ds) if (Ipv4Utils.IsValidIpv4(x)) a.Dns.Add(x);
+            var dns = config[StringTable.mZ()] as string[];
+            if (dns != null)
+                foreach (string x in dns) if (Ipv4Utils.IsValidIpv4(x)) a.Dns.Add(x);
         }
         private static void ComputeDisplay(AdapterInfo a)
         {
@@ -239,11 +238,11 @@ namespace AdapterDiagnostics
             StringTable.NG(), StringTable.Ng(), StringTable.NH(),
             StringTable.Nh(), StringTable.NI()
         };
-        private static bool IsVirtual(string desc, string fn, System.Net.NetworkInformation.NetworkInterface nic)
+        private static bool IsVirtual(string desc, string friendlyName, System.Net.NetworkInformation.NetworkInterface nic)
         {
             // The text is lowercased before matching, so a token can only match if it is itself
             // lowercase.
-            string s = ((desc ?? string.Empty) + StringTable.mz() + (fn ?? string.Empty)).ToLowerInvariant();
+            string s = ((desc ?? string.Empty) + StringTable.mz() + (friendlyName ?? string.Empty)).ToLowerInvariant();
             if (virtualTokens.Any(t => s.Contains(t))) return true;
             if (nic != null)
             {
