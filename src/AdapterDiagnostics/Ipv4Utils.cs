@@ -83,7 +83,7 @@ namespace AdapterDiagnostics
             int prefix = 0;
             for (int i = 31; i >= 0; i--)
             {
-                uint bit = (uint)((int)((uint)1 << i));
+                uint bit = 1u << i;
                 if ((m & bit) != 0)
                 {
                     prefix++;

@@ -18,8 +18,7 @@ namespace AdapterDiagnostics
         {
             // All settings, profiles and backups live in one per-user folder, created on first
             // write by WriteAtomic.
-            string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "WELVIZA", "NetShift");
-            return dir;
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "WELVIZA", "NetShift");
         }
 
         public static string GetSettingsPath()
