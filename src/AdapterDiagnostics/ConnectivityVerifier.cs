@@ -12,29 +12,29 @@ namespace AdapterDiagnostics
         /// GatewayOk stays false when the gateway is empty or not valid IPv4. DNS is tested in
         /// every case.
         /// </summary>
-        public static VerifyResult VerifyGateway(string g)
+        public static VerifyResult VerifyGateway(string gateway)
         {
-            VerifyResult x = new VerifyResult { Gateway = g ?? string.Empty };
-            if (!string.IsNullOrEmpty(x.Gateway) && Ipv4Utils.IsValidIpv4(x.Gateway))
+            VerifyResult result = new VerifyResult { Gateway = gateway ?? string.Empty };
+            if (!string.IsNullOrEmpty(result.Gateway) && Ipv4Utils.IsValidIpv4(result.Gateway))
             {
-                x.GatewayOk = PingGateway(x.Gateway);
+                result.GatewayOk = PingGateway(result.Gateway);
             }
 
-            x.DnsOk = CanResolveDns();
+            result.DnsOk = CanResolveDns();
 
-            return x;
+            return result;
         }
 
-        private static bool PingGateway(string g)
+        private static bool PingGateway(string gateway)
         {
             try
             {
-                using (Ping s = new Ping())
+                using (Ping ping = new Ping())
                 {
                     // Waits up to 1200 ms. Any exception, such as an unreachable host, counts as
                     // failure.
-                    PingReply r = s.Send(g, 1200);
-                    return r != null && r.Status == IPStatus.Success;
+                    PingReply reply = ping.Send(gateway, 1200);
+                    return reply != null && reply.Status == IPStatus.Success;
                 }
             }
             catch

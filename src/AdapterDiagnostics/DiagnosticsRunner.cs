@@ -28,7 +28,7 @@ namespace AdapterDiagnostics
             int fail = 0;
             // Records one line per check and counts each failed one. The counter is read later to
             // build the header line.
-            Action<string, bool> T = delegate(string name, bool ok)
+            Action<string, bool> check = delegate(string name, bool ok)
             {
                 if (!ok) fail++;
                 lines.Add((ok ? StringTable.nO() : StringTable.nn()) + name);
@@ -36,22 +36,22 @@ namespace AdapterDiagnostics
             try
             {
                 // 1) IP math
-                T(StringTable.NJ(), Ipv4Utils.PrefixToMask(24) == StringTable.K());
-                T(StringTable.Nj(), Ipv4Utils.PrefixToMask(30) == StringTable.NK());
-                T(StringTable.Nk(), Ipv4Utils.MaskToPrefix(StringTable.K()) == 24);
-                T(StringTable.NL(), Ipv4Utils.MaskToPrefix(StringTable.Nl()) == -1);
-                T(StringTable.NM(), Ipv4Utils.MaskToPrefix(StringTable.Nm()) == 0);
+                check(StringTable.NJ(), Ipv4Utils.PrefixToMask(24) == StringTable.K());
+                check(StringTable.Nj(), Ipv4Utils.PrefixToMask(30) == StringTable.NK());
+                check(StringTable.Nk(), Ipv4Utils.MaskToPrefix(StringTable.K()) == 24);
+                check(StringTable.NL(), Ipv4Utils.MaskToPrefix(StringTable.Nl()) == -1);
+                check(StringTable.NM(), Ipv4Utils.MaskToPrefix(StringTable.Nm()) == 0);
                 string address, mask;
                 bool parsed = Ipv4Utils.TryParseCidr(StringTable.NN(), out address, out mask);
-                T(StringTable.Nn(), parsed && address == StringTable.j() && mask == StringTable.K());
-                T(StringTable.NO(), !Ipv4Utils.TryParseCidr(StringTable.No(), out address, out mask));
-                T(StringTable.NP(), Ipv4Utils.IsValidIpv4(StringTable.k()));
-                T(StringTable.Np(), !Ipv4Utils.IsValidIpv4(StringTable.NQ()));
-                T(StringTable.Nq(), !Ipv4Utils.IsValidIpv4(StringTable.NR()));
-                T(StringTable.Nr(), !Ipv4Utils.IsValidIpv4(StringTable.Mx()));
-                T(StringTable.NS(), Ipv4Utils.IsSameSubnet(StringTable.j(), StringTable.K(), StringTable.k()));
-                T(StringTable.Ns(), !Ipv4Utils.IsSameSubnet(StringTable.j(), StringTable.K(), StringTable.NT()));
-                T(StringTable.Nt(), Ipv4Utils.AppendPrefix(StringTable.j(), StringTable.K()) == StringTable.NN());
+                check(StringTable.Nn(), parsed && address == StringTable.j() && mask == StringTable.K());
+                check(StringTable.NO(), !Ipv4Utils.TryParseCidr(StringTable.No(), out address, out mask));
+                check(StringTable.NP(), Ipv4Utils.IsValidIpv4(StringTable.k()));
+                check(StringTable.Np(), !Ipv4Utils.IsValidIpv4(StringTable.NQ()));
+                check(StringTable.Nq(), !Ipv4Utils.IsValidIpv4(StringTable.NR()));
+                check(StringTable.Nr(), !Ipv4Utils.IsValidIpv4(StringTable.Mx()));
+                check(StringTable.NS(), Ipv4Utils.IsSameSubnet(StringTable.j(), StringTable.K(), StringTable.k()));
+                check(StringTable.Ns(), !Ipv4Utils.IsSameSubnet(StringTable.j(), StringTable.K(), StringTable.NT()));
+                check(StringTable.Nt(), Ipv4Utils.AppendPrefix(StringTable.j(), StringTable.K()) == StringTable.NN());
 
                 // 2) Profile file round trip (temp file, never the real one)
                 var pl = new List<IpProfile> {
@@ -62,39 +62,40 @@ namespace AdapterDiagnostics
                 string tmp = Path.Combine(Path.GetTempPath(), StringTable.NU());
                 SettingsStore.ExportProfiles(tmp, pl);
                 var pf = new ProfileFile();
-                // By the checks below, a[0] counts profiles added and a[1] counts profiles
-                // skipped. The first import into an empty file must give 2 added and 0 skipped.
-                int[] a = SettingsStore.ImportProfiles(tmp, pf);
-                T(StringTable.Nu(), a[0] == 2 && a[1] == 0 && pf.Profiles.Count == 2);
-                // Importing the same file again must add nothing. It must skip both profiles and
+                // By the checks below, firstImport[0] counts profiles added and firstImport[1]
+                // counts profiles updated. The first import into an empty file must give 2 added
+                // and 0 updated.
+                int[] firstImport = SettingsStore.ImportProfiles(tmp, pf);
+                check(StringTable.Nu(), firstImport[0] == 2 && firstImport[1] == 0 && pf.Profiles.Count == 2);
+                // Importing the same file again must add nothing. It must update both profiles and
                 // leave the count at 2, so merging never duplicates.
-                int[] b1 = SettingsStore.ImportProfiles(tmp, pf);           // identical merge
-                T(StringTable.NV(), b1[0] == 0 && b1[1] == 2 && pf.Profiles.Count == 2);
-                T(StringTable.Nv(), pf.Profiles.Exists(p => p.Name == StringTable.W() && p.Dhcp));
+                int[] secondImport = SettingsStore.ImportProfiles(tmp, pf); // identical merge
+                check(StringTable.NV(), secondImport[0] == 0 && secondImport[1] == 2 && pf.Profiles.Count == 2);
+                check(StringTable.Nv(), pf.Profiles.Exists(p => p.Name == StringTable.W() && p.Dhcp));
                 string summary = pf.Profiles.Find(p => p.Name == StringTable.S()).SummaryText;
-                T(StringTable.NW(), summary == StringTable.Nw());
+                check(StringTable.NW(), summary == StringTable.Nw());
 
                 // 3) Live adapter list
                 var all = AdapterScanner.GetAdapters(true);
                 lines.Add(StringTable.NX() + all.Count);
-                foreach (var a0 in all)
-                    lines.Add(StringTable.Nx() + a0.Name + StringTable.P() + a0.AddressText + StringTable.NY() + a0.Dhcp + StringTable.Ny() + a0.IsUp + StringTable.NZ() + a0.IsVirtual + StringTable.P() + a0.Id);
-                T(StringTable.Nz(), all.Count > 0);
+                foreach (var adapter in all)
+                    lines.Add(StringTable.Nx() + adapter.Name + StringTable.P() + adapter.AddressText + StringTable.NY() + adapter.Dhcp + StringTable.Ny() + adapter.IsUp + StringTable.NZ() + adapter.IsVirtual + StringTable.P() + adapter.Id);
+                check(StringTable.Nz(), all.Count > 0);
                 // The checks below index all[0], so they run only when at least one adapter was
                 // found.
                 if (all.Count > 0)
                 {
                     var first = AdapterScanner.FindAdapterById(all[0].Id);
-                    T(StringTable.nA(), first != null && first.Id == all[0].Id);
+                    check(StringTable.nA(), first != null && first.Id == all[0].Id);
                     var prof = AdapterScanner.ToIpProfile(all[0]);
-                    T(StringTable.na(), prof.AdapterId == all[0].Id);
+                    check(StringTable.na(), prof.AdapterId == all[0].Id);
                     // The request is only built and compared, never sent to the applier.
                     var req = AdapterScanner.ToApplyRequest(prof, all[0].Id); // never applied
-                    T(StringTable.nB(), req.Dhcp == prof.Dhcp);
+                    check(StringTable.nB(), req.Dhcp == prof.Dhcp);
                 }
 
                 // 4) Applier presence + verification probes
-                T(StringTable.nb(), File.Exists(ElevatedApplier.GetApplierPath()));
+                check(StringTable.nb(), File.Exists(ElevatedApplier.GetApplierPath()));
                 lines.Add(StringTable.nC() + ElevatedApplier.GetApplierPath());
                 // With no adapters the gateway is empty. VerifyGateway then skips the ping but
                 // still tests DNS.

@@ -39,65 +39,65 @@ namespace AdapterDiagnostics
         {
             // Defaults are set before the request so that every fallback return still carries
             // usable links and the current version.
-            UpdateInfo me = new UpdateInfo();
-            me.CurrentVersion = CurrentVersionText;
-            me.DownloadLink = StringTable.nG();
-            me.InfoUrl = StringTable.ng();
+            UpdateInfo info = new UpdateInfo();
+            info.CurrentVersion = CurrentVersionText;
+            info.DownloadLink = StringTable.nG();
+            info.InfoUrl = StringTable.ng();
             try
             {
                 // Appending the tick count makes each URL unique. Together with NoCacheNoStore,
                 // this keeps any cache from returning an old manifest.
-                HttpWebRequest ws = (HttpWebRequest)WebRequest.Create(StringTable.nH() + DateTime.UtcNow.Ticks.ToString());
-                ws.Timeout = TimeoutMs;
-                ws.ReadWriteTimeout = TimeoutMs;
-                ws.UserAgent = StringTable.nh() + me.CurrentVersion;
-                ws.CachePolicy = new RequestCachePolicy(RequestCacheLevel.NoCacheNoStore);
-                string s;
-                using (HttpWebResponse wr = (HttpWebResponse)ws.GetResponse())
-                using (StreamReader sr = new StreamReader(wr.GetResponseStream(), Encoding.UTF8))
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(StringTable.nH() + DateTime.UtcNow.Ticks.ToString());
+                request.Timeout = TimeoutMs;
+                request.ReadWriteTimeout = TimeoutMs;
+                request.UserAgent = StringTable.nh() + info.CurrentVersion;
+                request.CachePolicy = new RequestCachePolicy(RequestCacheLevel.NoCacheNoStore);
+                string json;
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
                 {
-                    s = sr.ReadToEnd();
+                    json = reader.ReadToEnd();
                 }
 
                 // The manifest is read as nested objects. A missing or wrongly typed level at any
                 // step returns the fallback.
-                var dict = new JavaScriptSerializer().Deserialize<Dictionary<string, object>>(s);
-                object tNet;
-                if (dict == null || !dict.TryGetValue(StringTable.nI(), out tNet))
-                    return MarkFallback(me);
+                var dict = new JavaScriptSerializer().Deserialize<Dictionary<string, object>>(json);
+                object sectionValue;
+                if (dict == null || !dict.TryGetValue(StringTable.nI(), out sectionValue))
+                    return MarkFallback(info);
 
-                Dictionary<string, object> nd = tNet as Dictionary<string, object>;
-                if (nd == null)
-                    return MarkFallback(me);
+                Dictionary<string, object> section = sectionValue as Dictionary<string, object>;
+                if (section == null)
+                    return MarkFallback(info);
 
-                object nr;
-                if (!nd.TryGetValue(StringTable.Mj(), out nr))
-                    return MarkFallback(me);
+                object productValue;
+                if (!section.TryGetValue(StringTable.Mj(), out productValue))
+                    return MarkFallback(info);
 
-                Dictionary<string, object> product = nr as Dictionary<string, object>;
+                Dictionary<string, object> product = productValue as Dictionary<string, object>;
                 if (product == null)
-                    return MarkFallback(me);
+                    return MarkFallback(info);
 
-                me.LatestVersion = ReadString(product, StringTable.ni());
+                info.LatestVersion = ReadString(product, StringTable.ni());
                 string download = ReadString(product, StringTable.nJ());
                 string page = ReadString(product, StringTable.nj());
                 // Server links replace the defaults only when they are not blank.
-                if (!string.IsNullOrWhiteSpace(download)) me.DownloadLink = download;
-                if (!string.IsNullOrWhiteSpace(page)) me.InfoUrl = page;
+                if (!string.IsNullOrWhiteSpace(download)) info.DownloadLink = download;
+                if (!string.IsNullOrWhiteSpace(page)) info.InfoUrl = page;
 
-                if (string.IsNullOrWhiteSpace(me.LatestVersion))
-                    return MarkFallback(me);
+                if (string.IsNullOrWhiteSpace(info.LatestVersion))
+                    return MarkFallback(info);
 
                 // This is the only path that sets IsFromServer. Every other exit goes through
                 // MarkFallback.
-                me.IsFromServer = true;
-                me.IsUpdateAvailable = IsNewer(me.LatestVersion, me.CurrentVersion);
-                return me;
+                info.IsFromServer = true;
+                info.IsUpdateAvailable = IsNewer(info.LatestVersion, info.CurrentVersion);
+                return info;
             }
             catch (Exception ex)
             {
                 Logger.WriteError(StringTable.nK(), ex);
-                return MarkFallback(me);
+                return MarkFallback(info);
             }
         }
 
