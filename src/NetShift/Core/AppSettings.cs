@@ -1,4 +1,5 @@
 using System;
+using AdapterDiagnostics;
 
 namespace NetShift.Core
 {
@@ -25,7 +26,7 @@ namespace NetShift.Core
         /// </summary>
         public AppSettings()
         {
-            Language = "auto";
+            Language = Localizer.AutoCulture;
             LastAdapterId = string.Empty;
             SafeRollback = true;
             RollbackSeconds = 15;

@@ -49,7 +49,7 @@ namespace NetShift.UI
                 string code = opt[0];
                 // The "auto" entry shows the culture it would resolve to, so users see which
                 // language it picks.
-                string label = code == "auto"
+                string label = code == Localizer.AutoCulture
                     ? Localizer.Translate("Set_LangAuto") + " · " + Localizer.GetNativeName(Localizer.GetDefaultCulture())
                     : opt[1];
                 var rb = new RadioButton
@@ -73,7 +73,7 @@ namespace NetShift.UI
             string code = Localizer.NormalizeCulture(rb.Tag as string);
             // A null requested culture counts as "auto", so choosing auto again when nothing was
             // set rebuilds nothing.
-            if (string.Equals(Localizer.RequestedCulture() ?? "auto", code, StringComparison.OrdinalIgnoreCase)) return;
+            if (string.Equals(Localizer.RequestedCulture() ?? Localizer.AutoCulture, code, StringComparison.OrdinalIgnoreCase)) return;
 
             // The choice is saved before the UI is rebuilt, so the rebuilt windows and later
             // launches agree on the language.
