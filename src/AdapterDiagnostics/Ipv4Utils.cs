@@ -105,7 +105,7 @@ namespace AdapterDiagnostics
         {
             value = 0u;
             IPAddress addr;
-            if (string.IsNullOrWhiteSpace(ipText) || ipText.Trim().Split('.').Length != 4 || !IPAddress.TryParse(ipText.Trim(), out addr))
+            if (!IsValidIpv4(ipText) || !IPAddress.TryParse(ipText.Trim(), out addr))
             {
                 return false;
             }
